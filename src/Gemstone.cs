@@ -26,6 +26,10 @@ namespace Renvetra.Gems
         [Obsolete("Will be dropped, no longer maintained")]
         public readonly CurrencyAdmin CurrencyAdmin;
         public readonly VoucherAdmin VoucherAdmin;
+        public readonly PlayerClaimAdmin PlayerClaimAdmin;
+        public readonly VoucherGameItemAdmin VoucherGameItemAdmin;
+        public readonly VoucherPartnerAdmin VoucherPartnerAdmin;
+        public readonly VoucherTransactionAdmin VoucherTransactionAdmin;
         public readonly Voucher VoucherService;
         [Obsolete("Will be dropped, no longer maintained")]
         public readonly Currency CurrencyService;
@@ -60,6 +64,10 @@ namespace Renvetra.Gems
             NewsModelAdminService = new NewsModelAdmin(Config);
             CurrencyAdmin = new CurrencyAdmin(Config);
             VoucherAdmin = new VoucherAdmin(Config);
+            PlayerClaimAdmin = new PlayerClaimAdmin(Config);
+            VoucherGameItemAdmin = new VoucherGameItemAdmin(Config);
+            VoucherPartnerAdmin = new VoucherPartnerAdmin(Config);
+            VoucherTransactionAdmin = new VoucherTransactionAdmin(Config);
             TopupTransactionAdmin = new TopupTransactionAdmin(Config);
             TopupGameItemAdmin = new TopupGameItemAdmin(Config);
             TopupPartnerAdmin = new TopupPartnerAdmin(Config);

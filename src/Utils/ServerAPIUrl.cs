@@ -14,6 +14,10 @@ namespace Renvetra.Gems.Utils
         public static readonly string ClaimVoucher = "/Claim/Submit";
         public static readonly string VoucherAdmin = "/Admin/Voucher/";
         public static readonly string CreateBatchVoucher = "/Admin/Voucher/CreateBatch";
+        public static readonly string PlayerClaimAdmin = "/Admin/PlayerClaim/";
+        public static readonly string VoucherGameItemAdmin = "/Admin/GameItem/";
+        public static readonly string VoucherPartnerAdmin = "/Admin/Partner/";
+        public static readonly string VoucherTransactionAdmin = "/Admin/Transaction/";
 
         public static readonly string GetAllCurrency = "/Currency/GetAll";
         public static readonly string GetCurrencyByAlias = "/Currency/GetByAlias";

@@ -17,6 +17,7 @@ namespace Renvetra.Gems.Services.Admin
     {
         private readonly Configurations _config;
         private readonly HttpRequest _httpRequest;
+        private OnCreateBatchVoucherDone _onCreateBatchVoucherDone;
 
         public delegate void OnCreateBatchVoucherDone(Responses.Voucher.CreateVoucherBatchResponse result);
         
@@ -28,11 +29,11 @@ namespace Renvetra.Gems.Services.Admin
         }
 
         /// <summary>
-        /// Currently has no effect. The callback passed in is neither stored nor invoked.
+        /// Keeps the callback, which is then called with the response each time a batch is created.
         /// </summary>
         public virtual void AssignDelegate(OnCreateBatchVoucherDone callbackMethod)
         {
-            
+            _onCreateBatchVoucherDone = callbackMethod;
         }
 
         /// <summary>
@@ -70,6 +71,7 @@ namespace Renvetra.Gems.Services.Admin
             };
 
             response = await _httpRequest.PostRequest<Responses.Voucher.CreateVoucherBatchResponse>(ServerAPIUrl.VoucherServer + ServerAPIUrl.CreateBatchVoucher, msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
+            _onCreateBatchVoucherDone?.Invoke(response);
             return response;
         }
     }
