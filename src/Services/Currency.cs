@@ -41,7 +41,8 @@ namespace Renvetra.Gems.Services
         /// </summary>
         public virtual async Task GetAllCurrencyAsync(string playerId, OnGetAllUserCUrrencyCompleted callback)
         {
-            callback?.Invoke(await GetAllCurrencyAsync(playerId));
+            var result = await GetAllCurrencyAsync(playerId);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<CurrencyValueListResponse> GetAllCurrencyAsync(string playerId)
@@ -61,7 +62,8 @@ namespace Renvetra.Gems.Services
 
         public virtual async Task GetCurrencyAsync(string playerId, string alias, OnGetUserCurrencyByAliasCompleted callback)
         {
-            callback?.Invoke(await GetCurrencyAsync(playerId, alias));
+            var result = await GetCurrencyAsync(playerId, alias);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<CurrencyValueResponse> GetCurrencyAsync(string playerId, string alias)
@@ -85,7 +87,8 @@ namespace Renvetra.Gems.Services
         public virtual async Task AddCurrencyFundAsync(string playerId, string alias, bool isPremium, long value,
             OnAddFundCompleted callback)
         {
-            callback?.Invoke(await AddCurrencyFundAsync(playerId, alias, isPremium, value));
+            var result = await AddCurrencyFundAsync(playerId, alias, isPremium, value);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<CurrencyValueResponse> AddCurrencyFundAsync(string playerId, string alias,
@@ -114,7 +117,8 @@ namespace Renvetra.Gems.Services
         public virtual async Task SpendCurrencyFundAsync(string playerId, string alias, long value,
             OnSpendFundCompleted callback)
         {
-            callback?.Invoke(await SpendCurrencyFundAsync(playerId, alias, value));
+            var result = await SpendCurrencyFundAsync(playerId, alias, value);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<CurrencyValueResponse> SpendCurrencyFundAsync(string playerId, string alias,
@@ -139,7 +143,8 @@ namespace Renvetra.Gems.Services
         public virtual async Task GetTransactionByTimeAsync(string playerId, string alias, DateTime startDate, DateTime endDate,
             OnGetHistoryByTimeCompleted callback)
         {
-            callback?.Invoke(await GetTransactionByTimeAsync(playerId, alias, startDate, endDate));
+            var result = await GetTransactionByTimeAsync(playerId, alias, startDate, endDate);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<TransactionHistoryResponse> GetTransactionByTimeAsync(string playerId, string alias,
@@ -168,7 +173,8 @@ namespace Renvetra.Gems.Services
         public virtual async Task GetTransactionByEntryAsync(string playerId, string alias, int lastEntryCount,
             OnGetHistoryByEntryCompleted callback)
         {
-            callback?.Invoke(await GetTransactionByEntryAsync(playerId, alias, lastEntryCount));
+            var result = await GetTransactionByEntryAsync(playerId, alias, lastEntryCount);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<TransactionHistoryResponse> GetTransactionByEntryAsync(string playerId, string alias,

@@ -31,7 +31,8 @@ namespace Renvetra.Gems.Services
             string purchaseData, string signature,
             OnValidateReceiptComplete callback)
         {
-            callback?.Invoke(await ValidateGoogleReceipt(playerId, packageName, productId, purchaseData, signature));
+            var result = await ValidateGoogleReceipt(playerId, packageName, productId, purchaseData, signature);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<PurchaseResponse> ValidateGoogleReceipt(string playerId, string packageName,
@@ -62,7 +63,8 @@ namespace Renvetra.Gems.Services
         public virtual async Task ValidateAppleReceipt(string playerId, string receiptData, string password,
             bool excludeOldTransaction, OnValidateReceiptComplete callback)
         {
-            callback?.Invoke(await ValidateAppleReceipt(playerId, receiptData, password, excludeOldTransaction));
+            var result = await ValidateAppleReceipt(playerId, receiptData, password, excludeOldTransaction);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<PurchaseResponse> ValidateAppleReceipt(string playerId, string receiptData,

@@ -22,7 +22,8 @@ namespace Renvetra.Gems.Services
 
         public virtual async Task GetNewsAsync(string langCode, OnRequestCompleted callback)
         {
-            callback?.Invoke(await GetNewsAsync(langCode));
+            var result = await GetNewsAsync(langCode);
+            callback?.Invoke(result);
         }
 
         /// <summary>

@@ -29,7 +29,8 @@ namespace Renvetra.Gems.Services
         /// </summary>
         public virtual async Task GetSummaryAsync(DateTime startTime, DateTime endTime, OnGetSummaryCompleted callback)
         {
-            callback?.Invoke(await GetSummaryAsync(startTime, endTime));
+            var result = await GetSummaryAsync(startTime, endTime);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<SummaryResponse> GetSummaryAsync(DateTime startDate, DateTime endDate)
@@ -59,7 +60,8 @@ namespace Renvetra.Gems.Services
         /// </summary>
         public virtual async Task GetSummaryAsync(int partnerId, DateTime startTime, DateTime endTime, OnGetSummaryCompleted callback)
         {
-            callback?.Invoke(await GetSummaryAsync(partnerId, startTime, endTime));
+            var result = await GetSummaryAsync(partnerId, startTime, endTime);
+            callback?.Invoke(result);
         }
 
         public virtual async Task<SummaryResponse> GetSummaryAsync(int partnerId, DateTime startDate, DateTime endDate)

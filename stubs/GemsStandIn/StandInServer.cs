@@ -198,9 +198,9 @@ namespace Renvetra.Gems.Stubs
                 voucher["GameID"] = _gameId;
                 voucher["StartDt"] = message["StartDt"].DeepClone();
                 voucher["ExpiredDt"] = message["ExpiredDt"].DeepClone();
-                Create(Store("voucher/Admin/Voucher/"), voucher);
-                var answer = Pick(voucher, "Name", "Code", "RedeemLimit", "Data", "StartDt", "ExpiredDt");
-                answer["VoucherId"] = voucher["ID"].DeepClone();
+                var record = Create(Store("voucher/Admin/Voucher/"), voucher);
+                var answer = Pick(record, "Name", "Code", "RedeemLimit", "Data", "StartDt", "ExpiredDt");
+                answer["VoucherId"] = record["ID"].DeepClone();
                 answer["GameId"] = _gameId;
                 created.Add(answer);
             }
