@@ -23,6 +23,12 @@ namespace Renvetra.Gems.Stubs
         public const string KeyPath = "/etc/ssl/private/gems-stand-in.key";
 
         private static readonly string[] _adminOperations = { "get", "getby", "getone", "create", "update", "delete" };
+        private static readonly string[] _adminPrefixes =
+        {
+            "news/Admin/News/", "news/Admin/News/Content/", "currency/Admin/Currency/",
+            "voucher/Admin/Voucher/", "voucher/Admin/PlayerClaim/", "voucher/Admin/GameItem/", "voucher/Admin/Partner/",
+            "voucher/Admin/Transaction/", "topup/Admin/Transaction/", "topup/Admin/GameItem/", "topup/Admin/Partner/"
+        };
         private static readonly JsonNodeOptions _options = new JsonNodeOptions { PropertyNameCaseInsensitive = true };
         private static readonly Dictionary<string, string> _paidReceipts = new Dictionary<string, string>();
 
@@ -84,7 +90,9 @@ namespace Renvetra.Gems.Stubs
             (int Status, JsonObject Body) answer;
             lock (_stores)
             {
-                answer = Answer(server, context.Request.Path.Value, body, context.Request.Headers["Checksum"].ToString());
+                answer = context.Request.Query["api-version"].Count == 0
+                    ? Error(400, "ApiVersionUnspecified", "api-version")
+                    : Answer(server, context.Request.Path.Value, body, context.Request.Headers["Checksum"].ToString());
             }
             context.Response.StatusCode = answer.Status;
             context.Response.ContentType = "application/json";
@@ -134,7 +142,7 @@ namespace Renvetra.Gems.Stubs
 
             var cut = path.LastIndexOf('/') + 1;
             var operation = path.Substring(cut);
-            if (path.StartsWith("/Admin/") && _adminOperations.Contains(operation))
+            if (_adminPrefixes.Contains(server + path.Substring(0, cut)) && _adminOperations.Contains(operation))
                 return Admin(Store(server + path.Substring(0, cut)), operation, message);
             return Error(404, "NotFound", path);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Renvetra.Gems.Models.Base;
@@ -50,16 +51,28 @@ namespace Renvetra.Gems.Tests
         public async Task EachAdminService_AnswersAtItsOwnRoute()
         {
             var gems = StandInFixture.Connect();
-            await AssertOwnRoute(gems.NewsModelAdminService, new NewsModel { Label = "route" }, gems.NewsContentAdminService);
-            await AssertOwnRoute(gems.NewsContentAdminService, new NewsContent { Title = "route" }, gems.NewsModelAdminService);
-            await AssertOwnRoute(gems.CurrencyAdmin, new UserCurrencyModel { PlayerId = "route", Alias = "gold" }, gems.NewsModelAdminService);
-            await AssertOwnRoute(gems.PlayerClaimAdmin, new PlayerClaimModel { PlayerId = "route" }, gems.VoucherAdmin);
-            await AssertOwnRoute(gems.VoucherGameItemAdmin, new GameItemModel { Name = "route" }, gems.TopupGameItemAdmin);
-            await AssertOwnRoute(gems.VoucherPartnerAdmin, new PartnerModel { Name = "route" }, gems.TopupPartnerAdmin);
-            await AssertOwnRoute(gems.VoucherTransactionAdmin, new TransactionModel { ItemId = "route" }, gems.TopupTransactionAdmin);
-            await AssertOwnRoute(gems.TopupGameItemAdmin, new Topup.GameItemModel { Name = "route" }, gems.VoucherGameItemAdmin);
-            await AssertOwnRoute(gems.TopupPartnerAdmin, new Topup.PartnerModel { Name = "route" }, gems.VoucherPartnerAdmin);
-            await AssertOwnRoute(gems.TopupTransactionAdmin, new Topup.TransactionModel { ItemId = "route" }, gems.VoucherTransactionAdmin);
+            var routes = new[]
+            {
+                Route(gems.VoucherAdmin, new GameVoucher()),
+                Route(gems.PlayerClaimAdmin, new PlayerClaimModel()),
+                Route(gems.VoucherGameItemAdmin, new GameItemModel()),
+                Route(gems.VoucherPartnerAdmin, new PartnerModel()),
+                Route(gems.VoucherTransactionAdmin, new TransactionModel()),
+                Route(gems.TopupGameItemAdmin, new Topup.GameItemModel()),
+                Route(gems.TopupPartnerAdmin, new Topup.PartnerModel()),
+                Route(gems.TopupTransactionAdmin, new Topup.TransactionModel()),
+                Route(gems.NewsModelAdminService, new NewsModel()),
+                Route(gems.NewsContentAdminService, new NewsContent()),
+                Route(gems.CurrencyAdmin, new UserCurrencyModel())
+            };
+            var ids = new List<long>();
+            foreach (var route in routes)
+                ids.Add(await route.Create());
+
+            // What one service creates, only that service finds.
+            for (var i = 0; i < routes.Length; i++)
+                for (var j = 0; j < ids.Count; j++)
+                    Assert.True((i == j) == await routes[i].Finds(ids[j]), $"route {i} and record {j}");
         }
 
         [Fact]
@@ -77,14 +90,10 @@ namespace Renvetra.Gems.Tests
             Assert.Null(unknown.Data);
         }
 
-        private static async Task AssertOwnRoute<T, TOther>(BaseAdmin<T> admin, T record, BaseAdmin<TOther> other)
+        private static (Func<Task<long>> Create, Func<long, Task<bool>> Finds) Route<T>(BaseAdmin<T> admin, T record)
             where T : BaseModel, new()
-            where TOther : BaseModel, new()
         {
-            var created = await admin.Create(record);
-            Assert.Null(created.Error);
-            Assert.Equal(created.Id, (await admin.GetOne(created.Id)).Data.ID);
-            Assert.NotNull((await other.GetOne(created.Id)).Error);
+            return (async () => (await admin.Create(record)).Id, async id => (await admin.GetOne(id)).Error == null);
         }
     }
 }
