@@ -8,8 +8,9 @@ game_id=${1:-example-game}
 game_key=${2:-example-key}
 
 bash stubs/setup.sh
-dotnet build -nologo -v q "-clp:ErrorsOnly;NoSummary" stubs/GemsStandIn
-dotnet build -nologo -v q "-clp:ErrorsOnly;NoSummary" examples/VoucherExample
+for project in stubs/GemsStandIn examples/VoucherExample; do
+    output=$(dotnet build -nologo -v q "$project" 2>&1) || { echo "$output"; exit 1; }
+done
 
 dotnet stubs/GemsStandIn/bin/Debug/net10.0/GemsStandIn.dll "$game_id" "$game_key" >/dev/null &
 stand_in=$!
