@@ -129,9 +129,9 @@ namespace Renvetra.Gems.Stubs
                 case "currency/Currency/Spend":
                     return ChangeFund(message, (bool)message["IsPremium"], -(long)message["Value"]);
                 case "currency/Transaction/GetHistoryByTime":
-                    return History(message, list => list.Where(t => InRange(t["TransactionDate"], message)));
+                    return TransactionHistory(message, list => list.Where(t => InRange(t["TransactionDate"], message)));
                 case "currency/Transaction/GetHistoryByEntry":
-                    return History(message, list => list.TakeLast((int)message["NLastTransaction"]));
+                    return TransactionHistory(message, list => list.TakeLast((int)message["NLastTransaction"]));
                 case "topup/Dashboard/Summary":
                     return Summary(message);
                 case "iap/Purchase/Google":
@@ -297,7 +297,7 @@ namespace Renvetra.Gems.Stubs
             return Ok(Balance(balance));
         }
 
-        private (int, JsonObject) History(JsonObject message, Func<IEnumerable<JsonObject>, IEnumerable<JsonObject>> select)
+        private (int, JsonObject) TransactionHistory(JsonObject message, Func<IEnumerable<JsonObject>, IEnumerable<JsonObject>> select)
         {
             var balance = FindBalance(message);
             if (balance == null)
