@@ -141,9 +141,10 @@ namespace Renvetra.Gems.Stubs
             }
 
             var cut = path.LastIndexOf('/') + 1;
+            var prefix = server + path.Substring(0, cut);
             var operation = path.Substring(cut);
-            if (_adminPrefixes.Contains(server + path.Substring(0, cut)) && _adminOperations.Contains(operation))
-                return Admin(Store(server + path.Substring(0, cut)), operation, message);
+            if (_adminPrefixes.Contains(prefix) && _adminOperations.Contains(operation))
+                return Admin(Store(prefix), operation, message);
             return Error(404, "NotFound", path);
         }
 
@@ -360,7 +361,7 @@ namespace Renvetra.Gems.Stubs
         /// </summary>
         private JsonObject Create(List<JsonObject> store, JsonObject data)
         {
-            var record = (JsonObject)JsonNode.Parse(data.ToJsonString(), _options);
+            var record = (JsonObject)data.DeepClone();
             record["ID"] = ++_lastId;
             record["CreateDate"] = Now();
             record["UpdateDate"] = record["CreateDate"].DeepClone();
