@@ -29,7 +29,7 @@ namespace Renvetra.Gems.Utils
         internal async Task<T> PostRequest<T>(string URL, object values, string checksumHeader)
             where T : BasicResponse, new()
         {
-            // A new client is made per call, and it is disposed only on the success path.
+            // A new client is made per call, and it is disposed with its response on every return.
             var client = new HttpClient();
             var content = new StringContent(JsonConvert.SerializeObject(values), Encoding.UTF8,
                 "application/json");
@@ -52,6 +52,7 @@ namespace Renvetra.Gems.Utils
             catch (HttpRequestException ex)
             {
                 _logger.LogCritical(ex.StackTrace);
+                client.Dispose();
                 return null;
             }
 
@@ -66,10 +67,13 @@ namespace Renvetra.Gems.Utils
                 responseObj.GetType().GetProperty("Error")
                     .SetValue(responseObj, JsonConvert.DeserializeObject<Error>(responseString));
                 _logger.LogError("Error Return Value: \n" + JsonConvert.SerializeObject(responseObj));
+                response.Dispose();
+                client.Dispose();
                 return responseObj;
             }
 
             _logger.LogInformation("Return Value: \n" + responseString);
+            response.Dispose();
             client.Dispose();
             return JsonConvert.DeserializeObject<T>(responseString);
         }
@@ -92,6 +96,7 @@ namespace Renvetra.Gems.Utils
             catch (HttpRequestException ex)
             {
                 _logger.LogCritical(ex.StackTrace);
+                client.Dispose();
                 return null;
             }
 
@@ -101,10 +106,13 @@ namespace Renvetra.Gems.Utils
                 responseObj.GetType().GetProperty("Error")
                     .SetValue(responseObj, JsonConvert.DeserializeObject<Error>(responseString));
                 _logger.LogError("Error Return Value: \n" + JsonConvert.SerializeObject(responseObj));
+                response.Dispose();
+                client.Dispose();
                 return responseObj;
             }
 
             _logger.LogInformation("Return Value: \n" + responseString);
+            response.Dispose();
             client.Dispose();
             return JsonConvert.DeserializeObject<T>(responseString);
         }
