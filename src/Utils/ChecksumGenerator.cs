@@ -15,10 +15,10 @@ namespace Renvetra.Gems.Utils
         public string GenerateChecksum(object bodyModel, string serverKey)
         {
             var sha256 = new SHA256Managed();
-            var temp = sha256.ComputeHash(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(bodyModel) + serverKey));
-            var stringBuilder = new StringBuilder(temp.Length * 2);
-            foreach (var bit in temp)
-                stringBuilder.Append(bit.ToString("x2"));
+            var hash = sha256.ComputeHash(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(bodyModel) + serverKey));
+            var stringBuilder = new StringBuilder(hash.Length * 2);
+            foreach (var hashByte in hash)
+                stringBuilder.Append(hashByte.ToString("x2"));
             return stringBuilder.ToString();
         }
     }
