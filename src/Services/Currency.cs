@@ -54,10 +54,9 @@ namespace Renvetra.Gems.Services
                 RequestId = Guid.NewGuid().ToString()
             };
 
-            // The trailing "?? null" has no effect, so a transport failure still yields null.
             return await _httpRequest.PostRequest<CurrencyValueListResponse>(
                 ServerAPIUrl.CurrencyServer + ServerAPIUrl.GetAllCurrency,
-                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey)) ?? null;
+                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey));
         }
 
         public virtual async Task GetCurrencyAsync(string playerId, string alias, OnGetUserCurrencyByAliasCompleted callback)
@@ -78,7 +77,7 @@ namespace Renvetra.Gems.Services
 
             return await _httpRequest.PostRequest<CurrencyValueResponse>(
                 ServerAPIUrl.CurrencyServer + ServerAPIUrl.GetCurrencyByAlias,
-                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey)) ?? null;
+                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey));
         }
 
         /// <summary>
@@ -108,7 +107,7 @@ namespace Renvetra.Gems.Services
  
             return await _httpRequest.PostRequest<CurrencyValueResponse>(
                 ServerAPIUrl.CurrencyServer + ServerAPIUrl.AddCurrencyFund,
-                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey)) ?? null;
+                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey));
         }
 
         /// <summary>
@@ -137,7 +136,7 @@ namespace Renvetra.Gems.Services
 
             return await _httpRequest.PostRequest<CurrencyValueResponse>(
                 ServerAPIUrl.CurrencyServer + ServerAPIUrl.SpendCurrencyFund,
-                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey)) ?? null;
+                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey));
         }
 
         public virtual async Task GetTransactionByTimeAsync(string playerId, string alias, DateTime startDate, DateTime endDate,
@@ -164,7 +163,7 @@ namespace Renvetra.Gems.Services
 
             return await _httpRequest.PostRequest<TransactionHistoryResponse>(
                 ServerAPIUrl.CurrencyServer + ServerAPIUrl.GetTransactionByTime,
-                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey)) ?? null;
+                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey));
         }
 
         /// <summary>
@@ -192,7 +191,7 @@ namespace Renvetra.Gems.Services
 
             return await _httpRequest.PostRequest<TransactionHistoryResponse>(
                 ServerAPIUrl.CurrencyServer + ServerAPIUrl.GetTransactionByEntries,
-                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey)) ?? null;
+                currencyMessage, new ChecksumGenerator().GenerateChecksum(currencyMessage, _config.GameKey));
         }
     }
 }

@@ -40,8 +40,7 @@ namespace Renvetra.Gems.Services
             };
 
             return await _httpRequest.PostRequest<NewsContentResponse>(ServerAPIUrl.NewsServer + ServerAPIUrl.GetNews,
-                                   newsMessage, new ChecksumGenerator().GenerateChecksum(newsMessage, _config.GameKey)) ??
-                   null;
+                                   newsMessage, new ChecksumGenerator().GenerateChecksum(newsMessage, _config.GameKey));
         }
     }
 }

@@ -43,8 +43,7 @@ namespace Renvetra.Gems.Services
             };
 
             var response = await _httpRequest.PostRequest<SummaryResponse>(ServerAPIUrl.TopupServer + ServerAPIUrl.TransactionSummary,
-                               summaryMessage, new ChecksumGenerator().GenerateChecksum(summaryMessage, _config.GameKey)) ??
-                           null;
+                               summaryMessage, new ChecksumGenerator().GenerateChecksum(summaryMessage, _config.GameKey));
 
             // A transport failure is turned into an empty summary with zeroed models, so callers
             // cannot tell it apart from a real empty result. A server error still comes back with
@@ -78,8 +77,7 @@ namespace Renvetra.Gems.Services
 
             var response = await _httpRequest.PostRequest<SummaryResponse>(
                                ServerAPIUrl.TopupServer + ServerAPIUrl.TransactionSummary,
-                               summaryMessage, new ChecksumGenerator().GenerateChecksum(summaryMessage, _config.GameKey)) ??
-                           null;
+                               summaryMessage, new ChecksumGenerator().GenerateChecksum(summaryMessage, _config.GameKey));
 
             if (response == null)
                 response = new SummaryResponse {Transaction = new TransactionModel(), Revenue = new RevenueModel()};
