@@ -61,11 +61,8 @@ namespace Renvetra.Gems.Utils
 
             if (!response.IsSuccessStatusCode)
             {
-                // This uses reflection on the name "Error", so T must expose a public settable
-                // Error property or this throws. Only HttpRequestException is caught, so other
-                // exceptions propagate to the caller.
-                responseObj.GetType().GetProperty("Error")
-                    .SetValue(responseObj, JsonConvert.DeserializeObject<Error>(responseString));
+                // Only HttpRequestException is caught, so other exceptions propagate to the caller.
+                responseObj.Error = JsonConvert.DeserializeObject<Error>(responseString);
                 _logger.LogError("Error Return Value: \n" + JsonConvert.SerializeObject(responseObj));
                 response.Dispose();
                 client.Dispose();
@@ -103,8 +100,7 @@ namespace Renvetra.Gems.Utils
             var responseString = await response.Content.ReadAsStringAsync();
             if (!response.IsSuccessStatusCode)
             {
-                responseObj.GetType().GetProperty("Error")
-                    .SetValue(responseObj, JsonConvert.DeserializeObject<Error>(responseString));
+                responseObj.Error = JsonConvert.DeserializeObject<Error>(responseString);
                 _logger.LogError("Error Return Value: \n" + JsonConvert.SerializeObject(responseObj));
                 response.Dispose();
                 client.Dispose();
