@@ -51,8 +51,7 @@ namespace Renvetra.Gems.Services
 
             // The checksum is computed over the message after every field is set. Changing any
             // field after this point would send a body that no longer matches its checksum.
-            var response = await _httpRequest.PostRequest<GetHistoryResponse>(ServerAPIUrl.VoucherServer + ServerAPIUrl.GetHistory, msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return response;
+            return await _httpRequest.PostRequest<GetHistoryResponse>(ServerAPIUrl.VoucherServer + ServerAPIUrl.GetHistory, msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         /// <summary>
@@ -81,8 +80,7 @@ namespace Renvetra.Gems.Services
                 VoucherCode = voucherCode
             };
 
-            var response = await _httpRequest.PostRequest<SubmitClaimResponse>(ServerAPIUrl.VoucherServer + ServerAPIUrl.ClaimVoucher, msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return response;
+            return await _httpRequest.PostRequest<SubmitClaimResponse>(ServerAPIUrl.VoucherServer + ServerAPIUrl.ClaimVoucher, msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
     }
 }

@@ -56,10 +56,6 @@ namespace Renvetra.Gems.Services.Admin
         /// </summary>
         public virtual async Task<Responses.Voucher.CreateVoucherBatchResponse> CreteVoucherBatchAsync(List<VoucherBatchMessage> voucherBatch, DateTime StartDt, DateTime ExpiredDt)
         {
-            // This initial value is always replaced by the awaited result, so an empty list is not
-            // what callers see on failure.
-            var response = new Responses.Voucher.CreateVoucherBatchResponse { CreatedVouchers = new List<CreatedVoucher>() };
-
             CreateVoucherBatchMessage msg = new CreateVoucherBatchMessage
             {
                 GameId = _config.GameId,
@@ -70,7 +66,7 @@ namespace Renvetra.Gems.Services.Admin
                 ExpiredDt = ExpiredDt
             };
 
-            response = await _httpRequest.PostRequest<Responses.Voucher.CreateVoucherBatchResponse>(ServerAPIUrl.VoucherServer + ServerAPIUrl.CreateBatchVoucher, msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
+            var response = await _httpRequest.PostRequest<Responses.Voucher.CreateVoucherBatchResponse>(ServerAPIUrl.VoucherServer + ServerAPIUrl.CreateBatchVoucher, msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
             _onCreateBatchVoucherDone?.Invoke(response);
             return response;
         }

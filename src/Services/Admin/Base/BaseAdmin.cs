@@ -49,9 +49,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public virtual async Task<AdminGetResponse<T>> Get(int offset, int limit)
         {
-            AdminGetResponse<T> res = new AdminGetResponse<T>();
-
-
             AdminGetMessage msg = new AdminGetMessage
             {
                 GameId = _config.GameId,
@@ -63,8 +60,7 @@ namespace Renvetra.Gems.Services.Admin.Base
 
             // The checksum is generated over the fully built message using the game key, so the
             // message must be complete before it is signed.
-            res = await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "get", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "get", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         public virtual async Task Get(int offset, int limit, string searchTerm, string searchField, OnAdminGetRequestCompleted callback)
@@ -82,9 +78,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public virtual async Task<AdminGetResponse<T>> Get(int offset, int limit, string searchTerm, string searchField)
         {
-            AdminGetResponse<T> res = new AdminGetResponse<T>();
-
-
             AdminGetMessage msg = new AdminGetMessage
             {
                 GameId = _config.GameId,
@@ -97,8 +90,7 @@ namespace Renvetra.Gems.Services.Admin.Base
 
             };
 
-            res = await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "get", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "get", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         public virtual async Task Get(int offset, int limit, string searchTerm, string searchField, string OrderByField, bool IsOrderAscending, OnAdminGetRequestCompleted callback)
@@ -116,9 +108,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public virtual async Task<AdminGetResponse<T>> Get(int offset, int limit, string searchTerm, string searchField, string OrderByField, bool IsOrderAscending)
         {
-            AdminGetResponse<T> res = new AdminGetResponse<T>();
-
-
             AdminGetMessage msg = new AdminGetMessage
             {
                 GameId = _config.GameId,
@@ -132,8 +121,7 @@ namespace Renvetra.Gems.Services.Admin.Base
                 OrderAs = IsOrderAscending ? "asc" : "desc"
             };
 
-            res = await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "get", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "get", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         public virtual async Task GetBy(int offset, int limit, T searchModel, OnAdminGetRequestCompleted callback)
@@ -151,8 +139,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public async Task<AdminGetResponse<T>> GetBy(int offset, int limit, T searchModel)
         {
-            AdminGetResponse<T> res = new AdminGetResponse<T>();
-
             AdminGetByMessage<T> msg = new AdminGetByMessage<T>
             {
                 GameId = _config.GameId,
@@ -163,8 +149,7 @@ namespace Renvetra.Gems.Services.Admin.Base
                 WhereFields = searchModel
             };
 
-            res = await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "getby", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "getby", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
 
         }
 
@@ -183,8 +168,6 @@ namespace Renvetra.Gems.Services.Admin.Base
 
         public virtual async Task<AdminGetResponse<T>> GetBy(int offset, int limit, T searchModel, string OrderByField, bool IsOrderAscending)
         {
-            AdminGetResponse<T> res = new AdminGetResponse<T>();
-
             AdminGetByMessage<T> msg = new AdminGetByMessage<T>
             {
                 GameId = _config.GameId,
@@ -197,8 +180,7 @@ namespace Renvetra.Gems.Services.Admin.Base
                 WhereFields = searchModel
             };
 
-            res = await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "getby", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminGetResponse<T>>(_adminURL + "getby", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         public virtual async Task GetOne(long id, OnAdminGetOneRequestCompleted callback)
@@ -216,8 +198,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public virtual async Task<AdminResponse<T>> GetOne(long id)
         {
-            AdminResponse<T> res = new AdminResponse<T>();
-
             AdminMessage<T> msg = new AdminMessage<T>
             {
                 GameId = _config.GameId,
@@ -226,8 +206,7 @@ namespace Renvetra.Gems.Services.Admin.Base
                 Data = new T { ID = id }
             };
 
-            res = await _httpRequest.PostRequest<AdminResponse<T>>(_adminURL + "getone", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminResponse<T>>(_adminURL + "getone", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         public virtual async Task Create(T dataModel, OnAdminRequestCompleted callback)
@@ -244,9 +223,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public virtual async Task<AdminBasicResponse> Create(T dataModel)
         {
-
-            AdminBasicResponse res = new AdminBasicResponse();
-
             AdminMessage<T> msg = new AdminMessage<T>
             {
                 GameId = _config.GameId,
@@ -256,8 +232,7 @@ namespace Renvetra.Gems.Services.Admin.Base
             };
 
 
-            res = await _httpRequest.PostRequest<AdminBasicResponse>(_adminURL + "create", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminBasicResponse>(_adminURL + "create", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         public virtual async Task Update(T dataModel, OnAdminRequestCompleted callback)
@@ -274,8 +249,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public virtual async Task<AdminBasicResponse> Update(T dataModel)
         {
-            AdminBasicResponse res = new AdminBasicResponse();
-
             AdminMessage<T> msg = new AdminMessage<T>
             {
                 GameId = _config.GameId,
@@ -284,8 +257,7 @@ namespace Renvetra.Gems.Services.Admin.Base
                 Data = dataModel
             };
 
-            res = await _httpRequest.PostRequest<AdminBasicResponse>(_adminURL + "update", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminBasicResponse>(_adminURL + "update", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
 
         public virtual async Task Delete(long id, OnAdminRequestCompleted callback)
@@ -302,8 +274,6 @@ namespace Renvetra.Gems.Services.Admin.Base
         /// </summary>
         public virtual async Task<AdminBasicResponse> Delete(long id)
         {
-            AdminBasicResponse res = new AdminBasicResponse();
-
             AdminMessage<T> msg = new AdminMessage<T>()
             {
                 GameId = _config.GameId,
@@ -312,8 +282,7 @@ namespace Renvetra.Gems.Services.Admin.Base
                 Data = new T { ID = id }
             };
 
-            res = await _httpRequest.PostRequest<AdminBasicResponse>(_adminURL + "delete", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
-            return res;
+            return await _httpRequest.PostRequest<AdminBasicResponse>(_adminURL + "delete", msg, new ChecksumGenerator().GenerateChecksum(msg, _config.GameKey));
         }
     }
 }
