@@ -10,10 +10,7 @@ namespace Renvetra.Gems.Responses.Currency
 		/// </summary>
 		public List<CurrencyValueData> CurrencyList { get; set; }
     }
-}
 
-namespace Renvetra.Gems.Responses.Currency
-{
 	/// <summary>
 	/// One currency alias paired with its standard and premium values.
 	/// </summary>
